@@ -1,0 +1,8 @@
+namespace Core
+{
+	public interface IDialerService
+	{
+		bool MakeCall(string number);
+	}
+
+}

@@ -1,0 +1,11 @@
+using System.Globalization;
+
+namespace Core
+{
+	public interface ILocalize
+	{
+		CultureInfo GetCurrentCultureInfo();
+
+		void SetLocale();
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Core
+{
+	public interface ILoggingService
+	{
+		void Error(Exception ex);
+	}
+
+}

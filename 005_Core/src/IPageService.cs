@@ -1,0 +1,10 @@
+using Xamarin.Forms;
+
+namespace Core
+{
+	public interface IPageService
+	{
+		void SetMainPage(Page page);
+	}
+
+}

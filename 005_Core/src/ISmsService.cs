@@ -1,0 +1,8 @@
+namespace Core
+{
+	public interface ISmsService
+	{
+		void Send(string number);
+	}
+
+}

@@ -1,0 +1,7 @@
+namespace Core.Services
+{
+	public interface INativeUIHelper
+	{
+		void UpdateNativeUIComponents();
+	}
+}
