@@ -1,4 +1,4 @@
-namespace Core {
+namespace Core.Resx {
     using System;
     using System.Reflection;
     
@@ -30,7 +30,7 @@ namespace Core {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.Equals(null, resourceMan)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Core.CommonStrings", typeof(CommonStrings).GetTypeInfo().Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Core.Resx.CommonStrings", typeof(CommonStrings).GetTypeInfo().Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Core.Collections;
 using Xamarin.Forms;
 using Xamarin.Forms.Labs.Mvvm;
 using System.Threading.Tasks;

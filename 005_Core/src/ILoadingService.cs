@@ -1,0 +1,9 @@
+namespace Core
+{
+	public interface ILoadingService
+	{
+		void Show(string message = "");
+
+		void Hide();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Core
+{
+	public interface ITranslate
+	{
+		string GetLocalizedString(string key);
+	}
+}

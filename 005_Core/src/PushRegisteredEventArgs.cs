@@ -1,0 +1,8 @@
+using System;
+
+namespace Core
+{
+	public class PushRegisteredEventArgs : EventArgs
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Core.Services
+{
+	public interface IHttpService
+	{
+		string HtmlDecode(string html);
+	}
+}

@@ -1,0 +1,12 @@
+namespace Core.Views
+{
+	public enum SeparatorOrientation
+	{
+		Horizontal
+	}
+
+	public enum StrokeType
+	{
+		Solid
+	}
+}
