@@ -8,7 +8,7 @@ namespace Tests
 		[Fact]
 		public void LFindsCommonStringsAndReturnsUnknownKeys()
 		{
-			TestPlatform.Init();
+			Phone.Start();
 			Assert.Equal("OK", CoreViewModel.L("alertOK"));
 			Assert.Equal("noSuchKey", CoreViewModel.L("noSuchKey"));
 		}

@@ -1,6 +1,5 @@
 using Core.Logging;
 using Core.Services;
-using Xamarin.Forms.Labs;
 using Xamarin.Forms.Labs.Services.Geolocation;
 using Xamarin.Forms.Labs.Droid.Services.Geolocation;
 using System.Threading.Tasks;
