@@ -1,6 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
+using Core;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Hosting.Server.Features;
 using Android.App;
 using Core.Droid.Helpers;
 using Xamarin.Forms;
@@ -27,6 +33,66 @@ namespace Tests
 		{
 			Forms.Init(new Activity(), null);
 			AppHelper.SetIoc();
+		}
+
+		static WebApplication gateway;
+
+		/// <summary>
+		/// The Gateway stand-in, started once on a free port, and its URL.
+		/// </summary>
+		public static WebApplication Gateway
+		{
+			get
+			{
+				if (gateway == null)
+				{
+					gateway = global::Gateway.GatewayServer.Build("http://127.0.0.1:0/Gateway.svc");
+					gateway.StartAsync().GetAwaiter().GetResult();
+					GatewayUrl = gateway.Services.GetService(typeof(IServer)) is IServer server
+						? server.Features.Get<IServerAddressesFeature>().Addresses.First() + "/Gateway.svc" : null;
+				}
+				return gateway;
+			}
+		}
+
+		public static string GatewayUrl { get; private set; }
+
+		/// <summary>
+		/// Starts the app as a head does, pointed at the Gateway stand-in; freshInstall drops
+		/// what an earlier run saved.
+		/// </summary>
+		public static void StartApp(bool freshInstall = true)
+		{
+			if (freshInstall && Directory.Exists(Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".idprotect")))
+				Directory.Delete(Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".idprotect"), true);
+			Start();
+			var gatewayReady = Gateway;
+			MainThread.Invoke(() =>
+			{
+				new FormsApplicationActivity().LoadApplication(Syvator.IDProtect.App.Create());
+				return 0;
+			});
+			((BaseConfig)DependencyService.Get<IConfig>()).BaseUrl = GatewayUrl;
+		}
+
+		/// <summary>
+		/// Types into the entry, or taps the item, shown on the screen with this text.
+		/// </summary>
+		public static void Use(string shown, string typed = "")
+		{
+			var match = Regex.Match(Screen, @"^\[(\d+)\] " + Regex.Escape(shown), RegexOptions.Multiline);
+			if (!match.Success)
+				throw new InvalidOperationException(shown + " is not on the screen:\n" + Screen);
+			TextScreen.Current.Execute(match.Groups[1].Value + " " + typed);
+		}
+
+		public static void LogIn(string activationCode, string securityAnswer, string userName, string password)
+		{
+			Use("Activation code:", activationCode);
+			Use("Security answer:", securityAnswer);
+			Use("User name:", userName);
+			Use("Password:", password);
+			Use("(Log in)");
 		}
 
 		public static string Screen => TextScreen.Current.Text;

@@ -152,6 +152,8 @@ namespace Xamarin.Forms.Platform.Android
 
 		void RenderPage(Page page, StringBuilder text)
 		{
+			// A page on the screen is one the platform shows: its alerts can now be displayed.
+			page.IsPlatformEnabled = true;
 			if (page is FlyoutPage flyout)
 			{
 				RenderPage(flyout.Detail, text);

@@ -1,0 +1,2 @@
+// IConfig resolves to the app's configuration.
+[assembly: Xamarin.Forms.Dependency(typeof(Syvator.IDProtect.IDProtectConfig))]
