@@ -6,15 +6,9 @@ using Core.Droid.Helpers;
 using Syvator.IDProtect;
 using Syvator.IDProtect.Droid;
 
-using Syvator.IDProtect.Common;
 using Xamarin.Forms.Platform.Android;
 
 using Core.Helpers;
-using Core.Contracts;
-using Core.Helpers.Constants;
-using Android.Views;
-using Android.Net;
-using Android;
 
 namespace Syvator.HWIDProtect.Droid
 {

@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using Android.Content;
 using AndroidHUD;
-using Syvator.IDProtect.Common;
 using Syvator.IDProtect.Droid;
 
 using Xamarin.Forms;
