@@ -63,8 +63,9 @@ namespace Tests
 		/// </summary>
 		public static void StartApp(bool freshInstall = true)
 		{
-			if (freshInstall && Directory.Exists(Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".idprotect")))
-				Directory.Delete(Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".idprotect"), true);
+			var store = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create), ".idprotect");
+			if (freshInstall && Directory.Exists(store))
+				Directory.Delete(store, true);
 			Start();
 			var gatewayReady = Gateway;
 			MainThread.Invoke(() =>

@@ -15,7 +15,7 @@ namespace Core.Droid.Services
 
 		static string FilePath
 		{
-			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".idprotect", "accountstore.json"); }
+			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create), ".idprotect", "accountstore.json"); }
 		}
 
 		public T Get<T>(string key, string serviceId)
