@@ -71,6 +71,7 @@ namespace Core.Views
 			// at construction is handled as well.
 			this.MapBindingContextChanged(this, null);
 			this.BindingContextChanged += this.MapBindingContextChanged;
+			this.PropertyChanged += this.HandlePropertyChanged;
 		}
 
 		private void MapBindingContextChanged(object sender, EventArgs e)
