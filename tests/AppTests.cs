@@ -28,6 +28,7 @@ namespace Tests
 			Phone.LogIn("ACT-1001", "blue", "alice", "not-the-password");
 			Phone.WaitFor(() => Phone.Screen.Contains("!!! Login failed\n    The user name, password, activation code or security answer is wrong."), "the refusal");
 			Assert.Contains("=== Log in ===", Phone.Screen);
+			TextScreen.Current.Execute("1");
 		}
 
 		[Fact]
