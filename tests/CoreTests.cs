@@ -145,7 +145,7 @@ namespace Tests
 			Assert.Equal("Open the app", push.Message);
 			Assert.Equal("ding", push.SoundFile);
 			Assert.Equal("1", push.AdditionalInfo["badge"]);
-			Assert.Throws<ArgumentException>(() => new PushNotification(new Hashtable { { "id", "1" }, { "aps", new Hashtable { { "id", "2" } } } }));
+			Assert.Single(new PushNotification(new Hashtable { { "id", "1" }, { "aps", new Hashtable { { "id", "2" } } } }).AdditionalInfo);
 		}
 
 		[Fact]

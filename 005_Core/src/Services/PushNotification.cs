@@ -29,7 +29,7 @@ namespace Core.Services
 
 		/// <summary>
 		/// The "aps" entry, matched without regard to case, is flattened into the same fields; any
-		/// other key with a null value throws at ToString.
+		/// other key with a null value is loaded with a null value.
 		/// </summary>
 		void loadAllData(System.Collections.IDictionary pushData)
 		{
@@ -41,7 +41,7 @@ namespace Core.Services
 					if (apsDict != null)
 						loadAllData (apsDict);
 				} else
-					loadData (key.ToString (), loadVal.ToString ());
+					loadData (key.ToString (), loadVal?.ToString ());
 			}
 		}
 
@@ -70,9 +70,9 @@ namespace Core.Services
 				SoundFile = val;
 				break;
 			default:
-				// Add throws on a duplicate key, for example when an unknown key appears both at
-				// the top level and inside "aps".
-				AdditionalInfo.Add (key, val);
+				// A duplicate key, for example an unknown key both at the top level and inside
+				// "aps", is overwritten, and whichever comes later in the loop wins.
+				AdditionalInfo [key] = val;
 				break;
 			}
 		}
