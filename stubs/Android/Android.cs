@@ -15,8 +15,6 @@ namespace Android.Util
 		public int HeightPixels { get; set; }
 
 		public float Density { get; set; }
-
-		public float ScaledDensity { get; set; }
 	}
 }
 
@@ -25,7 +23,7 @@ namespace Android.Content.Res
 	public class Resources
 	{
 		public Android.Util.DisplayMetrics DisplayMetrics { get; } =
-			new Android.Util.DisplayMetrics { WidthPixels = 1080, HeightPixels = 1920, Density = 2.625f, ScaledDensity = 2.625f };
+			new Android.Util.DisplayMetrics { WidthPixels = 1080, HeightPixels = 1920, Density = 2.625f };
 	}
 }
 

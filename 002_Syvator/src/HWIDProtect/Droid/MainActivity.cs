@@ -34,8 +34,8 @@ namespace Syvator.HWIDProtect.Droid
             application = Syvator.IDProtect.App.Create();
             var dispWidth = Resources.DisplayMetrics.WidthPixels;
             var dispHeight = Resources.DisplayMetrics.HeightPixels;
-            // Rounded scaled density, so 1080x1920 pixels at 2.625 gives 3 and a size of 360x640.
-            int density = (int)System.Math.Round(Resources.DisplayMetrics.ScaledDensity);
+            // Rounded density, so 1080x1920 pixels at 2.625 gives 3 and a size of 360x640.
+            int density = (int)System.Math.Round(Resources.DisplayMetrics.Density);
 
             UIHelper.SetDisplaySize(dispWidth / density, dispHeight / density, density);
             LoadApplication(application);
