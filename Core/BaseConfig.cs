@@ -120,7 +120,7 @@ namespace Core
 		public void Save ()
 		{
 			var accountStore = DependencyService.Get<IAccountStore> ();
-            var data = new ConfigSaveInfo { Env = (int)(Environment) };
+            var data = new ConfigSaveInfo { Env = (int)Environment };
             accountStore.Save(EnvironmentKey, data, ServiceIdKey);
         }
 
@@ -129,11 +129,11 @@ namespace Core
 		/// Setting this value has the side effect of setting the following configuration elements
 		/// </summary>
 		/// <value>The environment.</value>
-		public ConfigEnvironment Environment { get { return _evironment; } 
+		public ConfigEnvironment Environment { get { return _environment; } 
 				// Setting this also updates the URL and keys and persists the choice.
 				set { SetEnvironment (value); }
 		}
-		ConfigEnvironment _evironment;
+		ConfigEnvironment _environment;
 		#endregion
 
 		#region Setup methods
@@ -145,7 +145,7 @@ namespace Core
 		void SetEnvironment (ConfigEnvironment env)
 		{
 			try {
-				_evironment = env;
+				_environment = env;
 				switch (env) {
                     case ConfigEnvironment.Production:
                         BaseUrl = "https://production.api.example/Gateway.svc";

@@ -23,8 +23,8 @@ namespace Core
         {
             // Only a CoreViewModel binding context can intercept the press; returning true stops
             // the default pop. Other pages use the normal back handling.
-            if (null != CurrentPage && CurrentPage.BindingContext is CoreViewModel &&
-                (CurrentPage.BindingContext as CoreViewModel).HandleBackPressed(CurrentPage))
+            if (null != CurrentPage && CurrentPage.BindingContext is CoreViewModel viewModel &&
+                viewModel.HandleBackPressed(CurrentPage))
                 return true;
             return base.OnBackButtonPressed();
         }

@@ -37,11 +37,11 @@ namespace Syvator.IDProtect.Droid
             int width = this.Resources.DisplayMetrics.WidthPixels;
             int height = this.Resources.DisplayMetrics.HeightPixels;
             // Rounded to a whole number, so 2.625 becomes 3.
-            int densityDpi = (int)System.Math.Round(this.Resources.DisplayMetrics.Density);
+            int density = (int)System.Math.Round(this.Resources.DisplayMetrics.Density);
 
             // Sizes are passed in units of the rounded density, e.g. 1080x1920 pixels at density 3
             // gives 360x640.
-            UIHelper.SetDisplaySize(width / densityDpi, height / densityDpi, densityDpi);
+            UIHelper.SetDisplaySize(width / density, height / density, density);
 
             LoadApplication(this.application);
         }

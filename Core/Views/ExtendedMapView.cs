@@ -101,7 +101,7 @@ namespace Core.Views
 								this.Pins.Clear();
 								foreach (var mapLocation in this.Source)
 								{
-									var p =
+									var pin =
 										new Pin
 										{
 											Position = new Position(mapLocation.Latitude, mapLocation.Longitude),
@@ -112,7 +112,7 @@ namespace Core.Views
 
 									// Each handler captures its own mapLocation, and OnSelected is
 									// optional.
-									p.Clicked +=
+									pin.Clicked +=
 										(sender, e) =>
 										{
 											Logger.Trace("Map pin was clicked");
@@ -123,7 +123,7 @@ namespace Core.Views
 											}
 										};
 
-									this.Pins.Add(p);
+									this.Pins.Add(pin);
 								}
 							}
 						}
@@ -167,20 +167,20 @@ namespace Core.Views
 
 		private void ZoomToUser()
 		{
-			var l = this.Location;
+			var location = this.Location;
 
 			// With ZoomToLocation set, the first Source item wins even over a set Location. An
-			// empty Source then leaves l null, so the map does not move.
-			if (this.Source != null && (this.ZoomToLocation || (!(this.Location != null) && this.Source.Count() > 0)))
+			// empty Source then leaves location null, so the map does not move.
+			if (this.Source != null && (this.ZoomToLocation || (this.Location == null && this.Source.Count() > 0)))
 			{
-				l = this.Source.FirstOrDefault();
+				location = this.Source.FirstOrDefault();
 			}
 
-			if (l != null)
+			if (location != null)
 			{
-				var p = new Position(l.Latitude, l.Longitude);
+				var position = new Position(location.Latitude, location.Longitude);
 				// Spans 0.5 degrees of latitude and longitude around the point.
-				var mapSpan = new MapSpan(p, 0.5d, 0.5d);
+				var mapSpan = new MapSpan(position, 0.5d, 0.5d);
 				Device.BeginInvokeOnMainThread(() => this.MoveToRegion(mapSpan));
 			}
 		}

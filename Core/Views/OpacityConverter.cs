@@ -12,8 +12,7 @@ namespace Core.Views {
             try {
                 // The unboxing cast throws for null or for any non-bool value. The catch turns
                 // that into full opacity, 1.0.
-                bool flag = (bool)value;
-                return flag ? 1.0 : 0.4;
+                return (bool)value ? 1.0 : 0.4;
             } catch {
                 return 1.0;
             }
